@@ -1,0 +1,41 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The engine stand-in's state is static.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each job is played as the example program plays it: its scene builder and its commands.
+public class JobTests {
+	StringWriter heard = new StringWriter();
+
+	public JobTests() {
+		PlayerPrefs.DeleteAll();
+		Time.timeScale = 1;
+		Application.targetFrameRate = 0;
+		System.Console.SetOut(heard);
+	}
+
+	static void Play(params string[] lines) {
+		foreach (string line in lines) Program.Run(line);
+	}
+	static T Find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+	static string Shown(string name) { return Find<Text>(name).text; }
+	static Vector3 At(string name) { return GameObject.Find(name).transform.position; }
+
+	[Fact]
+	public void PauseFreezesTimeUntilPouseContinuesAfterTheDelay() {
+		Program.Start("Stage_1");
+		Play("20", "pouse");
+		Assert.NotNull(GameObject.Find("pouse_menu"));
+		Assert.Equal(0, Time.timeScale);
+		Assert.Contains("play se2", heard.ToString());
+		Play("60", "pouse", "x", "z");
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal("Stage_1", Application.loadedLevelName);
+		Play("40", "pouse");
+		Assert.Equal(1, Time.timeScale);
+		Assert.Null(GameObject.Find("pouse_menu"));
+	}
+}
