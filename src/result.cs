@@ -64,7 +64,7 @@ public class result : MonoBehaviour {
 	}
 	void rank_up(Text tex,float n){
 		// Each threshold the time beats overwrites the grade with that index's, so the last one
-		// beaten wins; e.g. rank {300,200,100} gives 150 s a C and 350 s an F. Index 8 and beyond
+		// beaten wins; e.g. rank {300,200,100} gives 150 s a D and 350 s an F. Index 8 and beyond
 		// fall to F.
 		for(int i=0;i<rank.Length;i++){
 			if(n<rank[i]){
@@ -76,13 +76,13 @@ public class result : MonoBehaviour {
 					rs=8;
 						break;
 					case 1:
-					tex.text="C";
+					tex.text="D";
 					tex.color=Color.cyan;
 					tex.fontSize=28;
 					rs=8;
 					break;
 					case 2:
-					tex.text="D";
+					tex.text="C";
 					tex.color=Color.green;
 					rs=9;
 					tex.fontSize=28;

@@ -38,4 +38,24 @@ public class JobTests {
 		Assert.Equal(1, Time.timeScale);
 		Assert.Null(GameObject.Find("pouse_menu"));
 	}
+
+	[Fact]
+	public void RankIsTheLastThresholdBeatenAndOnlyAFasterTimeIsSaved() {
+		Program.Start("Stage_1");
+		result re = Find<result>("Canvas_UI_result");
+		UI_countup clock = Find<UI_countup>("Canvas_UI_countup");
+		re.rank = new float[] { 300, 200, 100 };
+		clock.timer = 150;
+		re.enable_child();
+		Assert.Equal("D", re.rank_t.text);
+		clock.timer = 90;
+		re.enable_child();
+		Assert.Equal("C", re.rank_t.text);
+		clock.timer = 350;
+		re.enable_child();
+		Assert.Equal("F", re.rank_t.text);
+		Program.Start("title");
+		Play("1");
+		Assert.Equal("RECORD TIME 1:30 RANK C", Shown("text_record"));
+	}
 }
