@@ -38,15 +38,8 @@ namespace UnityEngine {
 	public class AudioSource : Component {
 		public AudioClip clip;
 		public bool loop;
-		public bool isPlaying;
-		public void Play() {
-			isPlaying = true;
-			System.Console.WriteLine("play " + clip.name);
-		}
-		public void Stop() {
-			isPlaying = false;
-			System.Console.WriteLine("stop " + (clip ? clip.name : ""));
-		}
+		public void Play() { System.Console.WriteLine("play " + clip.name); }
+		public void Stop() { System.Console.WriteLine("stop " + (clip ? clip.name : "")); }
 		public void PlayOneShot(AudioClip clip) { System.Console.WriteLine("play " + clip.name); }
 	}
 }

@@ -62,7 +62,6 @@ namespace UnityEngine {
 			all.Add(this);
 		}
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool value) { active = value; }
 		public void SetActiveRecursively(bool value) {
