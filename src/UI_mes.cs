@@ -38,7 +38,7 @@ public class UI_mes : MonoBehaviour {
 			s = txtArray[mes_array];
 		}
 		if(mes_int>=s.Length){
-			timer2+=Time.deltaTime;
+			timer2+=timer;
 			// After a full line, waits 0.5 s, then picks a random line, which may repeat.
 			if(timer2>0.5){
 				timer2=0;
