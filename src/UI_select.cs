@@ -57,12 +57,11 @@ public class UI_select : MonoBehaviour {
 		float h = Input.GetAxis ("Horizontal");
 		float v = Input.GetAxis ("Vertical");
 
-		if(!EX){
 		text.text="← STAGE "+stage+" →";
 		mes="Stage_"+stage ;
 		text_job.text=image_in[stage-1];
 		hyouji(record[stage-1],rank[stage-1],text_record);
-		}else if(EX && stage!=stage_name_rimit){
+		if(EX && stage!=stage_name_rimit){
 			if(rank[stage-1].IndexOf("A")==0||rank[stage-1].IndexOf("S")==0){
 				text.text="← STAGE "+stage+" EX →" ;
 				mes="Stage_"+stage+"S";
