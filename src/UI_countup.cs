@@ -30,7 +30,7 @@ public class UI_countup : MonoBehaviour {
 		float timer_sec=f%60;
 		timer_sec=Mathf.Round(timer_sec*10)/10;
 		if(timer_min>=1){
-			t.text=(timer_min + ":" +timer_sec).ToString();
+			t.text=timer_min + ":" +timer_sec;
 		}else{
 			t.text=timer_sec.ToString();
 		}

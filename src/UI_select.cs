@@ -119,9 +119,9 @@ public class UI_select : MonoBehaviour {
 		float timer_sec=f%60;
 		timer_sec=Mathf.Round(timer_sec*10)/10;
 		if(timer_min>=1){
-			t.text="RECORD TIME "+ timer_min +":"+timer_sec +" RANK "+r.ToString();
+			t.text="RECORD TIME "+ timer_min +":"+timer_sec +" RANK "+r;
 		}else{
-			t.text="RECORD TIME "+ timer_sec + " RANK "+r.ToString();
+			t.text="RECORD TIME "+ timer_sec + " RANK "+r;
 		}
 		
 	}
